@@ -205,10 +205,10 @@ namespace BelneLia.SimulationService.Entities
             var fullNameSplit = new Queue<string>(fullName.Split(new[] { '.' }, StringSplitOptions.RemoveEmptyEntries));
             SimulationObject parentObject = null;
 
-            StringBuilder name = new StringBuilder(fullNameSplit.Peek());
+            bool continueLoop = fullNameSplit.TryPeek(out string segment);
+            StringBuilder name = new StringBuilder(segment);
             SimulationObject foundObject = null;
-            bool continueLoop = true;
-            do
+            while (continueLoop)
             {
                 foundObject = FindSimulationObject(name.ToString());
                 if (foundObject != null)
@@ -216,13 +216,14 @@ namespace BelneLia.SimulationService.Entities
                     parentObject = foundObject;
                     fullNameSplit.Dequeue();
 
-                    name.Append($".{fullNameSplit.Peek()}");
+                    continueLoop = fullNameSplit.TryPeek(out segment);
+                    name.Append($".{segment}");
                 }
                 else
                 {
                     continueLoop = false;
                 }
-            } while (continueLoop);
+            }
 
             while(fullNameSplit.Count > 0)
             {

@@ -117,6 +117,22 @@ namespace BelneLia.SimulationService.Entities.Tests
             Assert.Equal(3, simulationCase.SimulationObjects.Count);
         }
 
+        [Fact]
+        public void GetHierarchyReturnsDeepestObjectWhenWholePathExists()
+        {
+            var f1 = new SimulationObject { Name = "F1", ParentFlowsheet = "" };
+            var sub = new SimulationObject { Name = "Sub", ParentFlowsheet = "F1" };
+            var valve = new SimulationObject { Name = "Valve", ParentFlowsheet = "F1..Sub" };
+            var simulationCase = new SimulationCase { SimulationObjects = { f1, sub, valve } };
+
+            simulationCase.FixHierarchyReferences();
+
+            Assert.Same(sub, valve.Parent);
+            Assert.Same(sub, simulationCase.GetHierarchy("F1.Sub"));
+            Assert.Null(simulationCase.GetHierarchy("."));
+            Assert.Equal(3, simulationCase.SimulationObjects.Count);
+        }
+
         // Job 6: variable lookup
         [Fact]
         public void VariableDictionaryKeysByFullNameAndKeepsFirst()
