@@ -27,8 +27,11 @@ namespace BelneLia.SimulationService.Entities
             {
                 _performanceAnalysis = value;
                 // Copies the id at assignment time; if the analysis gets its id later, this value
-                // is not refreshed.
-                PerformanceAnalysisId = value.PerformanceAnalysisId;
+                // is not refreshed. Setting null leaves the id as it is.
+                if (value != null)
+                {
+                    PerformanceAnalysisId = value.PerformanceAnalysisId;
+                }
             }
         }
     }

@@ -13,6 +13,11 @@ namespace BelneLia.SimulationService.Entities.Tests
             var log = new PerformanceLog { PerformanceAnalysis = new PerformanceAnalysis { PerformanceAnalysisId = 7 } };
 
             Assert.Equal(7, log.PerformanceAnalysisId);
+
+            log.PerformanceAnalysis = null;
+
+            Assert.Null(log.PerformanceAnalysis);
+            Assert.Equal(7, log.PerformanceAnalysisId);
         }
 
         // Job 8: connectivity links
