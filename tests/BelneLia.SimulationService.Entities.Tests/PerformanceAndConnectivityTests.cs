@@ -6,7 +6,7 @@ namespace BelneLia.SimulationService.Entities.Tests
 {
     public class PerformanceAndConnectivityTests
     {
-        // Job 7: performance samples
+        // Performance samples
         [Fact]
         public void SettingPerformanceAnalysisCopiesItsId()
         {
@@ -20,7 +20,7 @@ namespace BelneLia.SimulationService.Entities.Tests
             Assert.Equal(7, log.PerformanceAnalysisId);
         }
 
-        // Job 8: connectivity links
+        // Connectivity links
         [Fact]
         public void ComparerDropsRepeatedLinks()
         {

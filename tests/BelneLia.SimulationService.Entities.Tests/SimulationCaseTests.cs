@@ -5,7 +5,7 @@ namespace BelneLia.SimulationService.Entities.Tests
 {
     public class SimulationCaseTests
     {
-        // Job 1: object paths and lookup
+        // Object paths and lookup
         [Fact]
         public void FullNameWalksParentsAndLookupFindsObjects()
         {
@@ -22,7 +22,7 @@ namespace BelneLia.SimulationService.Entities.Tests
             Assert.Null(simulationCase.FindSimulationObject("Pump", "F1"));
         }
 
-        // Job 2: adding objects to a case
+        // Adding objects to a case
         [Fact]
         public void AddSimulationObjectAdoptsNewAndMergesKnown()
         {
@@ -54,7 +54,7 @@ namespace BelneLia.SimulationService.Entities.Tests
             Assert.Same(pressure, Assert.Single(first.VariableDefinitions));
         }
 
-        // Job 4: relinking after loading
+        // Relinking after loading
         [Fact]
         public void AddParentsRelinksObjectsAndVariables()
         {
@@ -70,7 +70,7 @@ namespace BelneLia.SimulationService.Entities.Tests
             Assert.Equal(pump.SimulationObjectId, flow.SimulationObjectId);
         }
 
-        // Job 5: hierarchy rebuild
+        // Hierarchy rebuild
         [Fact]
         public void FixHierarchyReferencesLinksExistingParents()
         {
@@ -133,7 +133,7 @@ namespace BelneLia.SimulationService.Entities.Tests
             Assert.Equal(3, simulationCase.SimulationObjects.Count);
         }
 
-        // Job 6: variable lookup
+        // Variable lookup
         [Fact]
         public void VariableDictionaryKeysByFullNameAndKeepsFirst()
         {

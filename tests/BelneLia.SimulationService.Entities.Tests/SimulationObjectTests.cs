@@ -4,7 +4,7 @@ namespace BelneLia.SimulationService.Entities.Tests
 {
     public class SimulationObjectTests
     {
-        // Job 3: variables of an object
+        // Variables of an object
         [Fact]
         public void AddVariableResultsLinksNewDefinitionOnce()
         {
