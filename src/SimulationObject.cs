@@ -58,9 +58,9 @@ namespace BelneLia.SimulationService.Entities
 
         public void AddVariablesResults(IEnumerable<VariableDefinition> newVars)
         {
-            foreach (var var in newVars)
+            foreach (var newVar in newVars)
             {
-                AddVariableResults(var);
+                AddVariableResults(newVar);
             }
         }
 
